@@ -1,0 +1,1 @@
+-- KentanFutan.db template: schema and seed rows (built into the "KentanFutan" resource with sqlite3).
