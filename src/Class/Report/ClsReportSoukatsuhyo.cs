@@ -6,7 +6,6 @@ using KentanFutan.Class.Singleton.Table;
 using KentanFutanLibrary.Class;
 using KentanFutanLibrary.Class.Error;
 using KentanFutanLibrary.Class.Static;
-using MusashiSoft.Lib;
 using Musashi.RprtNET;
 
 namespace KentanFutan.Class.Report {

@@ -18,7 +18,6 @@ using KentanFutanLibrary.Class.Singleton;
 
 using KentanFutan.Class.Singleton;
 using KentanFutan.Class.Singleton.Table;
-using KentanFutan.Class.Singleton.Entity;
 using KentanFutan.Class.Table.Master;
 
 namespace KentanFutan.Class.Static {

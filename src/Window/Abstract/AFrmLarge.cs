@@ -17,6 +17,7 @@ using KentanFutanLibrary.Class.Static;
 
 namespace KentanFutan.Window.Abstract 
 {
+	using Control = System.Windows.Forms.Control;
 	///  <summary>
 	///  大画面の基底フォームクラス
 	///  </summary>

@@ -16,6 +16,7 @@ using KentanFutanLibrary.Class.Static;
 
 namespace KentanFutan.Window.Abstract
 {
+	using Control = System.Windows.Forms.Control;
 	/// <summary>
 	/// 各種フォームのテンプレート画面
 	/// </summary>

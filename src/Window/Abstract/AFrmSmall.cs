@@ -3,7 +3,6 @@ namespace KentanFutan.Window.Abstract
     using KentanFutan.Class.Singleton;
     using KentanFutan.Class.Static;
     using KentanFutan.Properties;
-    using KentanFutan.Window.Inferface;
     using KentanFutanLibrary.Class;
     using KentanFutanLibrary.Class.Error;
     using KentanFutanLibrary.Class.Singleton;

@@ -5,11 +5,11 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using KentanFutan.Class;
-using KentanFutan.Class.Singleton.Entity;
 using KentanFutan.Class.Singleton.Table;
 using KentanFutan.Class.Static;
 using KentanFutan.Window.Abstract;
 using KentanFutanLibrary;
+using EnumCommon = KentanFutanLibrary.EnumCommon;
 using KentanFutanLibrary.Class.Singleton;
 using KentanFutanLibrary.Class.Static;
 using System.Drawing;
@@ -17,6 +17,7 @@ using System.Drawing;
 
 namespace KentanFutan.Window.InputData
 {
+    using Control = System.Windows.Forms.Control;
     /// <summary>
     /// データ入力
     /// </summary>

@@ -11,12 +11,8 @@ using KentanFutanLibrary.Class.StringUtil;
 
 using KentanFutan.Window.Abstract;
 using KentanFutan.Class.Csv;
-using KentanFutan.Class.Error;
-using KentanFutan.Class.Entity;
-using KentanFutan.Class.Excel;
 using KentanFutan.Class.Report;
 using KentanFutan.Class.Static;
-using KentanFutan.Class.Dat;
 using KentanFutan.Class.Singleton.Table;
 using KentanFutan.Class.Singleton;
 

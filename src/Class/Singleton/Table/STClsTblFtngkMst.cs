@@ -7,8 +7,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using KentanFutanLibrary.Class;
 using KentanFutan.Class.Abstract;
-using KentanFutan.Class.Common;
-using KentanFutan.Class.Singleton.Entity;
 using KentanFutan.Class.Singleton.Sql;
 
 namespace KentanFutan.Class.Singleton.Table {

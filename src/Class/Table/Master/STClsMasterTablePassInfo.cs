@@ -3,18 +3,8 @@ using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Linq;
 
-using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Export.Pdf.Section;
-using GrapeCity.ActiveReports.Export.Text.Section;
-using GrapeCity.ActiveReports.Chart;
-using GrapeCity.ActiveReports.Chart.Grouping;
-using GrapeCity.ActiveReports.Chart.Labels;
-using GrapeCity.ActiveReports.Chart.Marker;
-using GrapeCity.ActiveReports.Chart.Style;
 using System.Data.SQLite;
 using System.Linq.Expressions;
-using KentanFutan.Class.Enum;
-using KentanFutan.Class.Error;
 using KentanFutan.Class.Static;
 using KentanFutan.Class.Table.Entity;
 using KentanFutanLibrary.EnumCommon;

@@ -1,21 +1,11 @@
 using System;
 using System.Text.RegularExpressions;
 
-using GrapeCity.ActiveReports;
-using GrapeCity.ActiveReports.Export.Pdf.Section;
-using GrapeCity.ActiveReports.Export.Text.Section;
-using KentanFutan.Class.Enum;
-using KentanFutan.Class.Error;
 using KentanFutan.Class.Static;
 using KentanFutan.Class.Table.Entity;
 using KentanFutan.Class.Abstract;
 using KentanFutanLibrary.Class.Error;
 using KentanFutanLibrary.Class.Static;
-using GrapeCity.ActiveReports.Chart;
-using GrapeCity.ActiveReports.Chart.Grouping;
-using GrapeCity.ActiveReports.Chart.Labels;
-using GrapeCity.ActiveReports.Chart.Marker;
-using GrapeCity.ActiveReports.Chart.Style;
 using System.Data.SQLite;
 using System.Linq.Expressions;
 using System.Windows.Forms;
