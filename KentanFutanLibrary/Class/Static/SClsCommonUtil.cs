@@ -37,7 +37,7 @@ namespace KentanFutanLibrary.Class.Static
             }
             if (paramValue is string)
             {
-                return ((string)paramValue).Trim(' ', '\u3000', '\t', '\r', '\n').Length < 1;
+                return ((string)paramValue).Trim(' ', '\u3000').Length < 1;
             }
             if (paramValue is DateTime)
             {
