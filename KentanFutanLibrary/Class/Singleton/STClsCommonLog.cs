@@ -7,7 +7,7 @@ namespace KentanFutanLibrary.Class.Singleton
 {
     /// <summary>
     /// ログクラス
-    /// <para>実行フォルダの Log\yyyyMMdd.log に1行ずつ追記する</para>
+    /// <para>実行フォルダの Log\yyyyMMdd.log に1行ずつ追記する（UTF-8）</para>
     /// <para>デバッグフラグ付きの行は、起動パラメータ /Debug 指定時のみ出力する</para>
     /// </summary>
     public sealed class STClsCommonLog
@@ -76,7 +76,7 @@ namespace KentanFutanLibrary.Class.Singleton
                 Directory.CreateDirectory(strDir);
                 File.AppendAllText(Path.Combine(strDir, DateTime.Now.ToString("yyyyMMdd") + ".log"),
                                    strLine + Environment.NewLine,
-                                   SClsCommonInfo.GCST_ENCODE_SHIFT_JIS);
+                                   SClsCommonInfo.GCST_ENCODE_UTF8_NON);
             }
         }
 
