@@ -169,6 +169,16 @@ namespace KentanFutan.Class.Static
         }
 
         /// <summary>
+        /// 必須チェック（チェック項目1件指定）
+        /// </summary>
+        /// <param name="checkItem">必須チェック対象項目</param>
+        /// <returns>処理結果（真：正常、偽：異常）</returns>
+        internal static bool RequiredCheck(string checkItem)
+        {
+            return RequiredCheck(new string[] { checkItem });
+        }
+
+        /// <summary>
         /// 文字長チェック
         /// </summary>
         /// <param name="argStr">文字長を確認したい値</param>

@@ -16,6 +16,15 @@ namespace KentanFutan.Class.Singleton.Table
     internal sealed class STClsTblCodeMst : KentanFutan.Class.Abstract.AClsTable
     {
         /// <summary>
+        /// コードグループNo
+        /// </summary>
+        internal enum Code
+        {
+            /// <summary>基本年号(診療年月(年号)コード)</summary>
+            KIHON_NENGO = 6,
+        }
+
+        /// <summary>
         /// インスタンス生成
         /// </summary>
         private static STClsTblCodeMst _clsInstance;
