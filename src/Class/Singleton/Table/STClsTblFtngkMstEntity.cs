@@ -24,11 +24,3 @@ namespace KentanFutan.Class.Singleton.Table
         internal const string COL_YOBI_2 = "Yobi2";
     }
 }
-
-namespace KentanFutan.Class.Singleton.Entity
-{
-}
-
-namespace KentanFutan.Class.Common
-{
-}
