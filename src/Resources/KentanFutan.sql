@@ -103,8 +103,11 @@ CREATE TABLE TBL_NENSEI_MST (
 
 INSERT INTO TBL_SYS_INFO (Version, SeikyuYM, Nengo) VALUES ('1.0.0.0', '202504', 5);
 
--- Initial password: NowPassword = IniPassword, so the first start asks for a change.
-INSERT INTO TBL_PASS_INFO (MasPassword, NowPassword, IniPassword) VALUES (NULL, '@PASSWORD@', '@PASSWORD@');
+-- Initial password "0000", stored as SClsCommonUtil.PasswordEncode2 stores it (SHA-256, upper-case hex).
+-- NowPassword = IniPassword, so the first start asks for a change.
+INSERT INTO TBL_PASS_INFO (MasPassword, NowPassword, IniPassword) VALUES (NULL,
+  '9AF15B336E6A9619928537DF30B2E6A2376569FCF9D7E773ECCEDE65606529A0',
+  '9AF15B336E6A9619928537DF30B2E6A2376569FCF9D7E773ECCEDE65606529A0');
 
 INSERT INTO TBL_CODE_MST (CdGroupNo, Id, Naiyo, ShortNaiyo, DispNaiyo) VALUES
   (1, 1, '医科', '医', '医科'),
