@@ -86,10 +86,10 @@ namespace KentanFutan.Window.ChangePassword
                     return;
                 }
 
-                // 使用可能文字のチェック
+                // 使用可能文字のチェック（半角英数字のみ）
                 if (!SClsCommonUtil.IsPasswordValidChar(txtNewPassword.Text))
                 {
-                    SClsCommonUtil.MsgBoxOkOnly("新しいパスワードに使用できない文字が含まれています。", "入力エラー", MessageBoxIcon.Warning, this);
+                    SClsCommonUtil.MsgBoxOkOnly("新しいパスワードは半角英数字で入力してください。", "入力エラー", MessageBoxIcon.Warning, this);
                     txtNewPassword.Focus();
                     return;
                 }
