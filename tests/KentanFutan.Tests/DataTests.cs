@@ -16,17 +16,11 @@ namespace KentanFutan.Tests
     [Collection("KentanFutan.db")]
     public class DataTests
     {
-        private static readonly string DbPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "KentanFutan.db");
+        private static readonly string DbPath = Path.Combine(Ui.RunDir, "KentanFutan.db");
 
-        static DataTests()
+        public DataTests()
         {
-            // The program writes the template when the file is missing.
-            if (File.Exists(DbPath)) { File.Delete(DbPath); }
-
-            // The batch files run through the cmd.exe stand-in in <repo>/stubs/cmd.
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "stubs", "cmd"))) { dir = dir.Parent; }
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(dir.FullName, "stubs", "cmd") + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            Ui.FreshDatabase();
         }
 
         [Fact]

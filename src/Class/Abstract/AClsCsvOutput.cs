@@ -86,7 +86,7 @@ namespace KentanFutan.Class.Abstract {
                 this.WorkDir = workPath;
 
                 // CSV取得
-                String csvName = System.Text.RegularExpressions.Regex.Match(this.OutputPath, @"[^\\]+\.[cC][sS][vV]$").Value;
+                String csvName = System.Text.RegularExpressions.Regex.Match(this.OutputPath, @"[^\\/]+\.[cC][sS][vV]$").Value;
 
                 // CSV作成
                 this.WorkPath = this.WorkDir + csvName;
