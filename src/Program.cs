@@ -30,6 +30,9 @@ namespace KentanFutan
 			{
 				Application.SetCompatibleTextRenderingDefault(false);
 
+				// 日付の文字列は日本語環境の書式（yyyy/MM/dd）で扱う
+				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
+
 				// コマンドパラメータ処理
 				_stClsCmdParm = STClsCmdParm.GetInstance(args);
 
