@@ -1,7 +1,5 @@
 namespace KentanFutan.Tests
 {
-    using System.Globalization;
-    using System.Threading;
     using System.Windows.Forms;
     using KentanFutan.Class.Singleton.Table;
     using KentanFutan.Window.MainFrm;
@@ -14,7 +12,7 @@ namespace KentanFutan.Tests
         [Fact]
         public void RegisterInstitutionShowsCodeOnMainScreen()
         {
-            MainFrm main = Start();
+            MainFrm main = Ui.StartLoggedIn();
             Form form = OpenInfoSet(main);
             FillInfoSet(form, "２７", 3, "１２３４５６９", "", "テスト歯科");
 
@@ -31,7 +29,7 @@ namespace KentanFutan.Tests
         [Fact]
         public void RegisterJudoClinicByRegistrationNumber()
         {
-            MainFrm main = Start();
+            MainFrm main = Ui.StartLoggedIn();
             Form form = OpenInfoSet(main);
             FillInfoSet(form, "", -1, "", "１２３４５６７８９", "テスト接骨院");
             Ui.Get<ComboBox>(form, "cboKyoKeiCd").SelectedValue = 8;
@@ -45,7 +43,7 @@ namespace KentanFutan.Tests
         [Fact]
         public void InstitutionInputErrorsAreRefused()
         {
-            MainFrm main = Start();
+            MainFrm main = Ui.StartLoggedIn();
             Form form = OpenInfoSet(main);
 
             FillInfoSet(form, "２７", 3, "１２３４５６９", "１２３４５６７８９", "テスト歯科");
@@ -64,7 +62,7 @@ namespace KentanFutan.Tests
         [Fact]
         public void ChangeClaimMonthShowsOnMainAndStampsNewEntries()
         {
-            MainFrm main = Start();
+            MainFrm main = Ui.StartLoggedIn();
             Ui.Click(main, "btnChangeSeikyuYM");
             Form form = Ui.Screen("G02-01");
             Assert.False(main.Visible);
@@ -89,7 +87,7 @@ namespace KentanFutan.Tests
         [Fact]
         public void ClaimMonthOutOfLimitsIsRefused()
         {
-            MainFrm main = Start();
+            MainFrm main = Ui.StartLoggedIn();
             Ui.Click(main, "btnChangeSeikyuYM");
             Form form = Ui.Screen("G02-01");
 
@@ -104,13 +102,6 @@ namespace KentanFutan.Tests
 
             Assert.NotNull(Ui.Screen("G02-01"));
             Assert.Equal("202504", STClsTblSysInfo.GetSeikyuYm());
-        }
-
-        /// <summary>The main screen logged in, under the culture Program.Main sets.</summary>
-        private static MainFrm Start()
-        {
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("ja-JP");
-            return Ui.StartLoggedIn();
         }
 
         private static Form OpenInfoSet(MainFrm main)

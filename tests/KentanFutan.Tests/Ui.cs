@@ -29,6 +29,8 @@ namespace KentanFutan.Tests
         /// <summary>Closes every form, drops the singletons and the database: the next use writes the template again.</summary>
         internal static void FreshDatabase()
         {
+            // As Program.Main sets it.
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ja-JP");
             foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToArray()) { f.Dispose(); }
             SClsUtil.DisposeSingleton();
             File.Delete(Path.Combine(RunDir, "KentanFutan.db"));
