@@ -48,6 +48,8 @@ namespace KentanFutan.Tests
             // Erase the same range.
             Ui.Click(main, "btnEraseData");
             Form erase = Ui.Screen("G02-09");
+            DataGridViewRow counted = Ui.Get<DataGridView>(erase, "grid").Rows[0];
+            Assert.Equal(new object[] { "令和 7年 4月", "1件" }, new[] { counted.Cells[0].FormattedValue, counted.Cells[1].FormattedValue });
             SetMonth(erase, "Start", "7", "4");
             SetMonth(erase, "End", "7", "5");
             Assert.Equal(new[] { "本当に消去してもよろしいでしょうか？", "2件のデータの消去が完了しました。" }, Ui.Run(() => Ui.Click(erase, "btnEnter"), Ui.Yes, Ui.Ok));

@@ -126,9 +126,9 @@ namespace KentanFutan.Window.EraseData
             grid.ReadOnly = true;
             grid.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             grid.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.False;
-            grid.Columns[0].DefaultCellStyle.Format = "#,0件";
+            grid.Columns[1].DefaultCellStyle.Format = "#,0件";
+            grid.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             grid.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            grid.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             _clsLog.Output("[データ消去画面]：グリッド設定終了",false);
         }
 
@@ -141,15 +141,15 @@ namespace KentanFutan.Window.EraseData
         {
             try
             {
-                if (-1 < e.RowIndex && e.ColumnIndex == 2
+                if (-1 < e.RowIndex && e.ColumnIndex == 0
                     && !e.Value.Equals(null)
                     && 5 < e.Value.ToString().Length)
                 {
-                    if (grid.Rows[e.RowIndex].Cells[1].Value != null)
+                    if (grid.Rows[e.RowIndex].Cells[2].Value != null)
                     {
                         int nengoCd = 4;
                         //年号取得
-                        nengoCd = short.Parse(grid.Rows[e.RowIndex].Cells[1].Value.ToString());
+                        nengoCd = short.Parse(grid.Rows[e.RowIndex].Cells[2].Value.ToString());
                         e.Value = STClsTblCodeMst.GetNaiyo(6, nengoCd)
                             + STClsTblNenSeiMst.GetWarekiYM(nengoCd, e.Value.ToString());
                     }
