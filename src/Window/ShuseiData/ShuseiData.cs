@@ -54,9 +54,7 @@ namespace KentanFutan.Window.ShuseiData
 
                 //請求年月で初期表示
                 DateTime lastSeikyuYM = commonDateCalc.DateAdd(KentanFutanLibrary.EnumCommon.DateInterval.Month,-1,STClsTblSysInfo.GetSysSeikyuYmdDate());
-                // Relies on the current culture printing the date as year/month/day so that, with
-                // slashes removed, the first eight characters are yyyyMMdd.
-                String yyyyMM = lastSeikyuYM.ToString().Replace("/", "").Substring(0, 8);
+                String yyyyMM = lastSeikyuYM.ToString("yyyyMMdd");
                 // The era code is looked up from that yyyyMMdd string and is used both to pick the
                 // era in the combo box and to split out the era year and month.
                 Int32 nengo = STClsTblNenSeiMst.GetNengo(yyyyMM);
@@ -363,6 +361,9 @@ namespace KentanFutan.Window.ShuseiData
             // The designer sets the grid to read-only. It is opened here so that columns not
             // marked read-only can be edited.
             this.grid.ReadOnly = false;
+            // The designer's per-column flags were set while the grid was read-only, which .NET
+            // ignores but Mono keeps, so they are cleared here; the columns below are locked again.
+            foreach (DataGridViewColumn column in this.grid.Columns) { column.ReadOnly = false; }
             this.grid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.DisplayedCells;
             // Columns are bound only through DataPropertyName. Any extra column in the search
             // result is not shown.
@@ -522,7 +523,7 @@ namespace KentanFutan.Window.ShuseiData
         {
             DataGridView thisGrid = (DataGridView)sender;
             //修正
-            if (-1 < e.RowIndex && 0 < thisGrid.CurrentCell.ColumnIndex && thisGrid.CurrentCell.ColumnIndex < 23)
+            if (-1 < e.RowIndex && e.ColumnIndex < 23 && 0 < thisGrid.CurrentCell.ColumnIndex && thisGrid.CurrentCell.ColumnIndex < 23)
             {
                 //保険者番号の場合は変更が確認されてから色付けする
                 if (thisGrid.CurrentCell.ColumnIndex == 5)
@@ -592,7 +593,7 @@ namespace KentanFutan.Window.ShuseiData
                         if (SClsCommonUtil.CallCalendar(ref current_data, current_data, "受診日選択", true, this))
                         {
                             //選択した日付をスラッシュなしでセット
-                            grid[3, e.RowIndex].Value = current_data.ToShortDateString().Replace("/", "");
+                            grid[3, e.RowIndex].Value = current_data.ToString("yyyyMMdd");
                         }
                         // Text editing is cancelled whether or not a date was picked, so a filled
                         // visit date changes only through the calendar.
