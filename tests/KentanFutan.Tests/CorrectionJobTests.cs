@@ -19,7 +19,7 @@ namespace KentanFutan.Tests
         public void ShuseiDataStoresGridEditsAndSearchesAgain()
         {
             MainFrm main = Ui.StartLoggedIn();
-            InsertRow("20250310");
+            InsertRow();
             DataGridView grid = SearchShusei(main);
             Assert.Equal("1 件", Ui.Get<Label>(grid.FindForm(), "lblCount").Text);
 
@@ -39,12 +39,11 @@ namespace KentanFutan.Tests
         public void ShuseiDataRefusesEmptyNameAndFutureDate()
         {
             MainFrm main = Ui.StartLoggedIn();
-            InsertRow("20250310");
+            InsertRow();
             DataGridView grid = SearchShusei(main);
 
             EditCell(grid, 8, c => c.Text = string.Empty);
-            grid.CurrentCell = grid[3, 0];
-            Ui.Run(() => grid.BeginEdit(true), f => PickDate(f, DateTime.Today.AddDays(1)));
+            Ui.Run(() => ClickCell(grid, 3, "OnCellClick"), f => PickDate(f, DateTime.Today.AddDays(1)));
             Form form = grid.FindForm();
             var shown = Ui.Run(() => Ui.Click(form, "btnRegist"), Ui.Ok, Ui.Ok);
             Assert.Equal(new[] { "1行目の受給者氏名が、入力されていません。", "１行目の受診日に未来の日付は入力できません。" }, shown);
@@ -55,10 +54,10 @@ namespace KentanFutan.Tests
         public void ShuseiDataDetailStoresChangeAndListShowsIt()
         {
             MainFrm main = Ui.StartLoggedIn();
-            InsertRow("20250310");
+            InsertRow();
             DataGridView grid = SearchShusei(main);
 
-            var shown = Ui.Run(() => ClickCell(grid, 0, 0), f =>
+            var shown = Ui.Run(() => ClickCell(grid, 0, "OnCellContentClick"), f =>
             {
                 Assert.Equal("データ修正（詳細）", f.Text);
                 Ui.Get<TextBox>(f, "txtNo").Text = "46";
@@ -74,7 +73,7 @@ namespace KentanFutan.Tests
         public void InquiryFindsRecordShowsItReadOnlyAndReturns()
         {
             MainFrm main = Ui.StartLoggedIn();
-            InsertRow("20250310");
+            InsertRow();
             Ui.Run(() => Ui.Click(main, "btnInquiryData"));
             Form list = Ui.Screen("G02-08");
             Ui.Get<TextBox>(list, "txtJyukyushashoNo").Text = "11101234570";
@@ -84,7 +83,7 @@ namespace KentanFutan.Tests
             DataGridView grid = Ui.Get<DataGridView>(list, "grid");
             Assert.Equal(1, grid.RowCount);
 
-            Ui.Run(() => ClickCell(grid, 0, 0));
+            Ui.Run(() => ClickCell(grid, 0, "OnCellContentClick"));
             Form detail = Ui.Screen("G02-08-01");
             Assert.False(list.Visible);
             Assert.Equal("１１－１０－１２３４５６－２", Ui.Get<TextBox>(detail, "txtJyukyushashoNo").Text);
@@ -98,14 +97,14 @@ namespace KentanFutan.Tests
             Assert.True(main.Visible);
         }
 
-        /// <summary>A roster row of the current claim month, treated in the month before, as データ入力 stores it.</summary>
-        private static void InsertRow(string jushinYmd)
+        /// <summary>A roster row of the current claim month (令和7年4月), visit 令和7年3月10日, as データ入力 stores it.</summary>
+        private static void InsertRow()
         {
             STClsTblRenmeibo renmeibo = STClsTblRenmeibo.GetInstance();
             renmeibo.InitDataTable();
             DataRow dr = STClsTblRenmeibo.GetDataTable().Clone().NewRow();
             dr[STClsTblRenmeiboEntity.COL_JYUKYUSHASHO_NO] = Card;
-            dr[STClsTblRenmeiboEntity.COL_JUSHIN_YMD] = jushinYmd;
+            dr[STClsTblRenmeiboEntity.COL_JUSHIN_YMD] = "20250310";
             dr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO] = "00138156";
             dr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO_DIGIT] = 6;
             dr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO] = "123";
@@ -115,7 +114,7 @@ namespace KentanFutan.Tests
             dr[STClsTblRenmeiboEntity.COL_BIRTH_YMD] = "20230110";
             dr[STClsTblRenmeiboEntity.COL_BIRTH_NENGO_CD] = 5;
             dr[STClsTblRenmeiboEntity.COL_DISP_BIRTH_YMD] = "令和 5年 1月10日";
-            dr[STClsTblRenmeiboEntity.COL_SHINRYO_YM] = jushinYmd.Substring(0, 6);
+            dr[STClsTblRenmeiboEntity.COL_SHINRYO_YM] = "202503";
             dr[STClsTblRenmeiboEntity.COL_SHINRYO_NENGO_CD] = 5;
             dr[STClsTblRenmeiboEntity.COL_SEIKYU_YM] = STClsTblSysInfo.GetSeikyuYm();
             dr[STClsTblRenmeiboEntity.COL_SEIKYU_NENGO_CD] = STClsTblSysInfo.GetNengo();
@@ -143,22 +142,23 @@ namespace KentanFutan.Tests
             return Ui.Get<DataGridView>(form, "grid");
         }
 
-        /// <summary>Edits a cell of the first row through its editing control, as typing does.</summary>
+        /// <summary>Clicks a cell of the first row and edits it through the editing control the click opens.</summary>
         private static void EditCell(DataGridView grid, int column, Action<Control> edit)
         {
             Ui.Run(() =>
             {
-                grid.CurrentCell = grid[column, 0];
-                Assert.True(grid.BeginEdit(true));
+                ClickCell(grid, column, "OnCellClick");
+                Assert.True(grid.IsCurrentCellInEditMode);
                 edit(grid.EditingControl);
                 grid.EndEdit();
             });
         }
 
-        /// <summary>A mouse click on a cell's content (the 選択 button).</summary>
-        private static void ClickCell(DataGridView grid, int column, int row)
+        /// <summary>A mouse click on a cell of the first row: the cell becomes current and the grid raises the named click event (OnCellClick, or OnCellContentClick on a button).</summary>
+        private static void ClickCell(DataGridView grid, int column, string raise)
         {
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+            grid.CurrentCell = grid[column, 0];
+            typeof(DataGridView).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, 0) });
         }
 
         /// <summary>Picks the date in the calendar dialog.</summary>

@@ -496,13 +496,13 @@ namespace KentanFutan.Window.ShuseiData
         /// <param name="e">イベントに関するデータ</param>
         private void Grid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Column 0 is the button column and is skipped. On editable cells, an F2 keystroke is
-            // sent so that one click starts editing.
+            // Column 0 is the button column and is skipped. On editable cells, editing starts as
+            // an F2 keystroke would start it, so that one click starts editing.
             if (-1 < e.RowIndex && 0 < e.ColumnIndex)
             {
                 if (!grid[e.ColumnIndex, e.RowIndex].ReadOnly)
                 {
-                    SendKeys.Send("{F2}");
+                    grid.BeginEdit(true);
                 }
             }
 
