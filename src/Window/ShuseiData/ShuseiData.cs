@@ -54,7 +54,9 @@ namespace KentanFutan.Window.ShuseiData
 
                 //請求年月で初期表示
                 DateTime lastSeikyuYM = commonDateCalc.DateAdd(KentanFutanLibrary.EnumCommon.DateInterval.Month,-1,STClsTblSysInfo.GetSysSeikyuYmdDate());
-                String yyyyMM = lastSeikyuYM.ToString("yyyyMMdd");
+                // Relies on the current culture printing the date as year/month/day so that, with
+                // slashes removed, the first eight characters are yyyyMMdd.
+                String yyyyMM = lastSeikyuYM.ToString().Replace("/", "").Substring(0, 8);
                 // The era code is looked up from that yyyyMMdd string and is used both to pick the
                 // era in the combo box and to split out the era year and month.
                 Int32 nengo = STClsTblNenSeiMst.GetNengo(yyyyMM);
@@ -593,7 +595,7 @@ namespace KentanFutan.Window.ShuseiData
                         if (SClsCommonUtil.CallCalendar(ref current_data, current_data, "受診日選択", true, this))
                         {
                             //選択した日付をスラッシュなしでセット
-                            grid[3, e.RowIndex].Value = current_data.ToString("yyyyMMdd");
+                            grid[3, e.RowIndex].Value = current_data.ToShortDateString().Replace("/", "");
                         }
                         // Text editing is cancelled whether or not a date was picked, so a filled
                         // visit date changes only through the calendar.
