@@ -262,9 +262,16 @@ namespace KentanFutan.Class.Abstract
         {
             try
             {
-                // Relies on the toolbar being the second child control of the standard
-                // PrintPreviewDialog; a different control order makes this cast fail.
-                ToolStrip Strip = (ToolStrip)this._ctrlPreview.Controls[1];
+                // The toolbar is the second child control of the standard PrintPreviewDialog.
+                ToolStrip Strip = this._ctrlPreview.Controls[1] as ToolStrip;
+                if (Strip == null)
+                {
+                    // Mono：ツールバーは先頭のToolBar(印刷ボタンは動作なし)のため、その印刷画像でToolStripを載せる
+                    ToolBar Bar = (ToolBar)this._ctrlPreview.Controls[0];
+                    Strip = new ToolStrip(new ToolStripButton(Bar.ImageList.Images[0])) { Dock = DockStyle.Right, LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow, GripStyle = ToolStripGripStyle.Hidden };
+                    Bar.Controls.Add(Strip);
+                    Bar.Buttons.RemoveAt(0);
+                }
 
                 // The new button reuses the image of the built-in print button it replaces, so its
                 // icon looks the same while clicks go to EventPrintStart and its printer dialog.
