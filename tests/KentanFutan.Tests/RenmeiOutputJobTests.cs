@@ -28,14 +28,20 @@ namespace KentanFutan.Tests
             Form form = OpenScreenWithRoster();
             List<Dictionary<string, string>> pages = null;
             string pageLabel = null;
+            int printed = 0;
             List<string> shown = Ui.Run(() => Ui.Click(form, "btnListOut"), f =>
             {
                 pages = DrawnPages(f);
-                pageLabel = f.Controls[0].Controls.OfType<ToolStrip>().Single().Items["ToolStripLabelMax"].Text;
+                ToolStrip toolStrip = f.Controls[0].Controls.OfType<ToolStrip>().Single();
+                int jobs = PrinterJobs();
+                toolStrip.Items["ToolStripButtonPrint"].PerformClick();
+                printed = PrinterJobs() - jobs;
+                pageLabel = toolStrip.Items["ToolStripLabelMax"].Text;
                 f.Close();
-            });
+            }, Ui.Ok);
 
             Assert.Empty(shown);
+            Assert.Equal(1, printed);
             Assert.Equal("全 3 ページ", pageLabel);
             Assert.Equal(new[] { "011", "011", "012" }, pages.Select(p => p["市町村コード"]));
             Assert.Equal(new[] { "11101234564", "", "" }, pages.Select(p => p["受給者証番号⑤"]));
@@ -145,6 +151,17 @@ namespace KentanFutan.Tests
             dr[STClsTblRenmeiboEntity.COL_KYOSE_CHECK] = "False";
             dr[STClsTblRenmeiboEntity.COL_DISP_BIRTH_YMD] = "令和 2年 1月 1日";
             renmeibo.InsertOne(dr);
+        }
+
+        /// <summary>The number of jobs the printer queue (CUPS) has taken.</summary>
+        private static int PrinterJobs()
+        {
+            using (System.Diagnostics.Process lpstat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("lpstat", "-W all -o") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string output = lpstat.StandardOutput.ReadToEnd();
+                lpstat.WaitForExit();
+                return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            }
         }
 
         /// <summary>

@@ -377,6 +377,8 @@ namespace KentanFutan.Class.Abstract
                     // The user's chosen settings replace the document's settings before printing
                     // starts.
                     this._objDocument.PrinterSettings = this._ctrlDialog.PrinterSettings;
+                    // Mono：プレビュー後もプレビュー用の印刷コントローラが残るため、プリンター出力用に戻す
+                    this._objDocument.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
                     this._objDocument.Print();
                 }
             }
