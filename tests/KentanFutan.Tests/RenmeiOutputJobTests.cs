@@ -32,7 +32,7 @@ namespace KentanFutan.Tests
             List<string> shown = Ui.Run(() => Ui.Click(form, "btnListOut"), f =>
             {
                 pages = DrawnPages(f);
-                ToolStrip toolStrip = f.Controls[0].Controls.OfType<ToolStrip>().Single();
+                ToolStrip toolStrip = f.Controls.OfType<ToolStrip>().Single();
                 int jobs = PrinterJobs();
                 toolStrip.Items["ToolStripButtonPrint"].PerformClick();
                 printed = PrinterJobs() - jobs;

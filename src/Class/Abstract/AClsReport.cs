@@ -266,10 +266,13 @@ namespace KentanFutan.Class.Abstract
                 ToolStrip Strip = this._ctrlPreview.Controls[1] as ToolStrip;
                 if (Strip == null)
                 {
-                    // Mono：ツールバーは先頭のToolBar(印刷ボタンは動作なし)のため、その印刷画像でToolStripを載せる
+                    // Mono：ツールバーは先頭のToolBar(印刷ボタンは動作なし)のため、その下に印刷画像のToolStripを設ける
                     ToolBar Bar = (ToolBar)this._ctrlPreview.Controls[0];
-                    Strip = new ToolStrip(new ToolStripButton(Bar.ImageList.Images[0])) { Dock = DockStyle.Right, LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow, GripStyle = ToolStripGripStyle.Hidden };
-                    Bar.Controls.Add(Strip);
+                    Strip = new ToolStrip(new ToolStripButton(Bar.ImageList.Images[0]));
+                    this._ctrlPreview.Controls.Add(Strip);
+                    Strip.BringToFront();
+                    this._ctrlPreview.PrintPreviewControl.Top += Strip.Height;
+                    this._ctrlPreview.PrintPreviewControl.Height -= Strip.Height;
                     Bar.Buttons.RemoveAt(0);
                 }
 
