@@ -4,7 +4,9 @@
 // any other line is fixed text printed at the top of the page) and clears the previous page's
 // values; SetText and SetTableCellText collect values by field name, any name being accepted;
 // PrintPage draws the fixed text and then every value as a "name：value" line with System.Drawing,
-// in columns of 60 lines measured in the printer's default unit (1/100 inch).
+// in two columns of 70 lines measured in the printer's default unit (1/100 inch), a line too wide
+// for its column wrapping within it. The layout stays within 595 x 841 units, so it fits an A4 page
+// also where Mono's printer Graphics takes the units as points (1/72 inch).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -19,13 +21,13 @@ namespace Musashi.RprtNET
     public class PrintControl : IDisposable
     {
         /// <summary>1列の行数</summary>
-        private const int LINES_PER_COLUMN = 60;
+        private const int LINES_PER_COLUMN = 70;
 
         /// <summary>列の幅(1/100インチ)</summary>
-        private const float COLUMN_WIDTH = 380f;
+        private const float COLUMN_WIDTH = 270f;
 
         /// <summary>余白(1/100インチ)</summary>
-        private const float MARGIN = 40f;
+        private const float MARGIN = 30f;
 
         /// <summary>レイアウトの固定文字列</summary>
         private readonly List<string> _fixedTexts = new List<string>();
@@ -34,7 +36,7 @@ namespace Musashi.RprtNET
         private readonly OrderedDictionary _values = new OrderedDictionary();
 
         /// <summary>印字フォント</summary>
-        private Font _font = new Font(FontFamily.GenericSansSerif, 8f);
+        private Font _font = new Font(FontFamily.GenericSansSerif, 7f);
 
         /// <summary>
         /// 帳票レイアウトファイルを開く（前ページの値は消去）
@@ -88,12 +90,27 @@ namespace Musashi.RprtNET
                 lines.Add(entry.Key + "：" + entry.Value);
             }
 
+            // A value wider than its column wraps onto the next lines of the same column
+            // instead of running into the column beside it. NoClip: the printer's Graphics under
+            // Mono has an empty visible clip, which would drop every clipped string.
             float lineHeight = _font.GetHeight(g);
-            for (int i = 0; i < lines.Count; i++)
+            float width = COLUMN_WIDTH - 20f;
+            int row = 0;
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoClip))
             {
-                g.DrawString(lines[i], _font, Brushes.Black,
-                    MARGIN + (i / LINES_PER_COLUMN) * COLUMN_WIDTH,
-                    MARGIN + (i % LINES_PER_COLUMN) * lineHeight);
+                foreach (string line in lines)
+                {
+                    int rows = Math.Max(1, (int)Math.Round(g.MeasureString(line, _font, (int)width).Height / lineHeight));
+                    if (row % LINES_PER_COLUMN + rows > LINES_PER_COLUMN)
+                    {
+                        row += LINES_PER_COLUMN - row % LINES_PER_COLUMN;
+                    }
+                    g.DrawString(line, _font, Brushes.Black, new RectangleF(
+                        MARGIN + (row / LINES_PER_COLUMN) * COLUMN_WIDTH,
+                        MARGIN + (row % LINES_PER_COLUMN) * lineHeight,
+                        width, rows * lineHeight), format);
+                    row += rows;
+                }
             }
         }
 
