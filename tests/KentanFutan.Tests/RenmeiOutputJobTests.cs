@@ -23,7 +23,7 @@ namespace KentanFutan.Tests
         private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 
         [Fact]
-        public void RosterListPreviewsFiveRecipientsAPagePerMunicipalityWithTotals()
+        public void RosterListPreviewsAndPrintsFiveRecipientsAPagePerMunicipalityWithTotals()
         {
             Form form = OpenScreenWithRoster();
             List<Dictionary<string, string>> pages = null;
@@ -34,6 +34,7 @@ namespace KentanFutan.Tests
                 pages = DrawnPages(f);
                 ToolStrip toolStrip = f.Controls.OfType<ToolStrip>().Single();
                 int jobs = PrinterJobs();
+                // 印刷開始 → the print dialog (answered OK) → the printer.
                 toolStrip.Items["ToolStripButtonPrint"].PerformClick();
                 printed = PrinterJobs() - jobs;
                 pageLabel = toolStrip.Items["ToolStripLabelMax"].Text;
