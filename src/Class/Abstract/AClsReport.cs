@@ -262,9 +262,19 @@ namespace KentanFutan.Class.Abstract
         {
             try
             {
-                // Relies on the toolbar being the second child control of the standard
-                // PrintPreviewDialog; a different control order makes this cast fail.
-                ToolStrip Strip = (ToolStrip)this._ctrlPreview.Controls[1];
+                // The toolbar is the second child control of the standard PrintPreviewDialog.
+                ToolStrip Strip = this._ctrlPreview.Controls[1] as ToolStrip;
+                if (Strip == null)
+                {
+                    // Mono：ツールバーは先頭のToolBar(印刷ボタンは動作なし)のため、その下に印刷画像のToolStripを設ける
+                    ToolBar Bar = (ToolBar)this._ctrlPreview.Controls[0];
+                    Strip = new ToolStrip(new ToolStripButton(Bar.ImageList.Images[0]));
+                    this._ctrlPreview.Controls.Add(Strip);
+                    Strip.BringToFront();
+                    this._ctrlPreview.PrintPreviewControl.Top += Strip.Height;
+                    this._ctrlPreview.PrintPreviewControl.Height -= Strip.Height;
+                    Bar.Buttons.RemoveAt(0);
+                }
 
                 // The new button reuses the image of the built-in print button it replaces, so its
                 // icon looks the same while clicks go to EventPrintStart and its printer dialog.
@@ -370,6 +380,8 @@ namespace KentanFutan.Class.Abstract
                     // The user's chosen settings replace the document's settings before printing
                     // starts.
                     this._objDocument.PrinterSettings = this._ctrlDialog.PrinterSettings;
+                    // Mono：プレビュー後もプレビュー用の印刷コントローラが残るため、プリンター出力用に戻す
+                    this._objDocument.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
                     this._objDocument.Print();
                 }
             }
