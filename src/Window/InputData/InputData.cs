@@ -175,6 +175,8 @@ namespace KentanFutan.Window.InputData
             //共通位置情報取得
             STClsCommonString commonString = STClsCommonString.GetInstance();
 
+            //窓口負担額計算ボタン押下情報を初期化（入外区分の初期化で変更確認が動かないよう先に行う）
+            ResetMadoFtnBtnInfo();
             //入力初期値セット
             this.txtJyukyushashoNo.Text = "";
             //受診日
@@ -196,7 +198,9 @@ namespace KentanFutan.Window.InputData
             //受給者氏名
             this.txtJyukyushaName.Text = "";
             //性別
-            this.cboSeibt.SelectedIndex = -1;
+            // A list bound to a table goes from a later item to the first one on the first -1
+            // (seen under Mono); the second -1 clears it.
+            this.cboSeibt.SelectedIndex = this.cboSeibt.SelectedIndex = -1;
             //生年月日（年号）
             string strNengoBirth = STClsTblCodeMst.GetDispNaiyo(6, STClsTblSysInfo.GetNengo());
             // FindStringExact returns -1 when the era name is not in the list, which leaves the
@@ -210,7 +214,7 @@ namespace KentanFutan.Window.InputData
             //生年月日（日）
             this.txtBirthD.Text = "";
             //診療年月（請求年月の前月）
-            string strShinryoYmd = STClsCommonDateCalc.GetInstance().DateAdd(EnumCommon.DateInterval.Month, -1, STClsTblSysInfo.GetSysSeikyuYmdDate()).ToString().Replace("/", "").Substring(0, 8);
+            string strShinryoYmd = STClsCommonDateCalc.GetInstance().DateAdd(EnumCommon.DateInterval.Month, -1, STClsTblSysInfo.GetSysSeikyuYmdDate()).ToString("yyyyMMdd");
             //診療年月（年号）
             int intNengoShinryo = STClsTblNenSeiMst.GetNengo(strShinryoYmd);
             int intNengoSelectedShinryoIndex = this.cboShinryoYM.FindStringExact(STClsTblCodeMst.GetDispNaiyo(6, intNengoShinryo));
@@ -222,7 +226,7 @@ namespace KentanFutan.Window.InputData
             //診療年月（月）
             this.txtShinryoM.Text = commonString.ToWide(retShinryoYM.Substring(3, 2).Replace(" ", ""));
             //入外区分
-            this.cboNyugaiKb.SelectedIndex = -1;
+            this.cboNyugaiKb.SelectedIndex = this.cboNyugaiKb.SelectedIndex = -1;
             //処方箋発行医療機関番号
             this.txtShohoIryoKikanCd.Text = "";
             //一部負担金
@@ -235,8 +239,6 @@ namespace KentanFutan.Window.InputData
             this.chkKyoseCheck.Checked = false;
             //窓口負担額の編集可否制御
             MadoFtnGkEditableChange(false);
-            //窓口負担額計算ボタン押下情報を初期化
-            ResetMadoFtnBtnInfo();
             //フォーカスセット
             this.ActiveControl = this.txtJyukyushashoNo;
         }
@@ -2644,10 +2646,8 @@ namespace KentanFutan.Window.InputData
                 // カレンダー呼出
                 if (SClsCommonUtil.CallCalendar(ref varSelectDate, varSelectDate, "生年月日選択", this.btnBirthCalendar, EnumCommon.CalendarPosition.RIGHT))
                 {
-                    // The slashes are removed to get yyyyMMdd, which relies on a yyyy/MM/dd short
-                    // date pattern.
-                    string retWarekiYmd = STClsTblNenSeiMst.GetWarekiYMD(varSelectDate.ToShortDateString().Replace("/", ""), -1);
-                    this.cboBirthYMD.SelectedValue = STClsTblNenSeiMst.GetNengo(varSelectDate.ToShortDateString().Replace("/", ""));
+                    string retWarekiYmd = STClsTblNenSeiMst.GetWarekiYMD(varSelectDate.ToString("yyyyMMdd"), -1);
+                    this.cboBirthYMD.SelectedValue = STClsTblNenSeiMst.GetNengo(varSelectDate.ToString("yyyyMMdd"));
                     this.txtBirthY.Text = commonString.ToWide(retWarekiYmd.Substring(2, 2).Replace(" ", ""));
                     this.txtBirthM.Text = commonString.ToWide(retWarekiYmd.Substring(5, 2).Replace(" ", ""));
                     this.txtBirthD.Text = commonString.ToWide(retWarekiYmd.Substring(8, 2).Replace(" ", ""));
@@ -2717,8 +2717,8 @@ namespace KentanFutan.Window.InputData
                 // カレンダー呼出
                 if (SClsCommonUtil.CallCalendar(ref varSelectDate, varSelectDate, "受診日選択", this.btnJushinDayCalendar, EnumCommon.CalendarPosition.RIGHT))
                 {
-                    string retWarekiYmd = STClsTblNenSeiMst.GetWarekiYMD(varSelectDate.ToShortDateString().Replace("/", ""), -1);
-                    this.cboShinryoYM.SelectedValue = STClsTblNenSeiMst.GetNengo(varSelectDate.ToShortDateString().Replace("/", ""));
+                    string retWarekiYmd = STClsTblNenSeiMst.GetWarekiYMD(varSelectDate.ToString("yyyyMMdd"), -1);
+                    this.cboShinryoYM.SelectedValue = STClsTblNenSeiMst.GetNengo(varSelectDate.ToString("yyyyMMdd"));
                     this.lblJushinNengo.Text = retWarekiYmd.Substring(0, 2);
                     this.txtJushinY.Text = commonString.ToWide(retWarekiYmd.Substring(2, 2).Replace(" ", ""));
                     this.txtJushinM.Text = commonString.ToWide(retWarekiYmd.Substring(5, 2).Replace(" ", ""));
@@ -2757,9 +2757,9 @@ namespace KentanFutan.Window.InputData
 
             //カレンダーで「日」を選択してない場合の初期表示用
             var varSelectDate = default(DateTime);
-            // With no usable era and year, the month calendar gets the default date, the first 6
-            // characters of DateTime.MinValue's short date with slashes removed.
-            strYMD = varSelectDate.ToShortDateString().Replace("/", "").Substring(0, 6);
+            // With no usable era and year, the month calendar gets the default date, DateTime.MinValue
+            // as yyyyMM.
+            strYMD = varSelectDate.ToString("yyyyMM");
 
             try
             {
