@@ -86,6 +86,11 @@ namespace KentanFutan.Tests
             }).ToArray();
             // No more than the co-payment; then the cap less the 800 already charged; then nothing left.
             Assert.Equal(new[] { "800", "200", "0" }, charged);
+
+            // An adult (昭和60年生) is past the age limit of 事業 10: no benefit in kind, the charge is the co-payment.
+            Fill(form, "11100000030", "テスト　サブロウ", 3, "60", "1", "1", 2, "1500");
+            Assert.Equal(new[] { "現物給付対象ではありません。\r\n窓口負担額は一部負担金と同額で表示されます。" }, Ui.Run(() => Ui.Click(form, "btnMadoFtnCalc"), Ui.Ok));
+            Assert.Equal("1,500", Text(form, "txtMadoFtnGk"));
         }
 
         [Fact]
