@@ -676,6 +676,8 @@ namespace KentanFutanLibrary.Class.Static
             using (MonthCalendar cal = new MonthCalendar())
             {
                 cal.MaxSelectionCount = 1;
+                // 画面の文字で表示する（Mono の libgdiplus は既定の 8.25pt では日付の数字を描かない）
+                cal.Font = paramOwner != null ? paramOwner.Font : cal.Font;
                 cal.Location = new Point(12, 12);
                 if (!IsEmptyDate(paramInitial))
                 {
@@ -687,7 +689,9 @@ namespace KentanFutanLibrary.Class.Static
                 if (paramLocation.HasValue)
                 {
                     frm.StartPosition = FormStartPosition.Manual;
-                    frm.Location = paramLocation.Value;
+                    // 画面からはみ出す分は内側へ寄せる
+                    Rectangle objArea = Screen.GetWorkingArea(paramLocation.Value);
+                    frm.Location = new Point(Math.Min(paramLocation.Value.X, objArea.Right - frm.Width), Math.Min(paramLocation.Value.Y, objArea.Bottom - frm.Height));
                 }
                 else
                 {
