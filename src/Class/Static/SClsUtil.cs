@@ -885,7 +885,10 @@ namespace KentanFutan.Class.Static {
                 }
 
                 // The cutoff is April of the computed year, in yyyyMM form (for example 203104).
-                string hikakuBirthYmd = dataYmd.ToString("yyyy") + "04";
+                // The year is read as the first four characters of DateTime.ToString() once
+                // slashes are removed, so the current culture's date format must start with a
+                // four-digit year.
+                string hikakuBirthYmd = dataYmd.ToString().Replace("/", "").Substring(0, 4) + "04";
                 // The check is true only for treatment months strictly before that April.
                 // Treatment 203103 gives true and 203104 gives false.
                 if (int.Parse(shinryoYm.Substring(0, 6)) < int.Parse(hikakuBirthYmd)) {

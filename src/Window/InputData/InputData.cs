@@ -214,7 +214,7 @@ namespace KentanFutan.Window.InputData
             //生年月日（日）
             this.txtBirthD.Text = "";
             //診療年月（請求年月の前月）
-            string strShinryoYmd = STClsCommonDateCalc.GetInstance().DateAdd(EnumCommon.DateInterval.Month, -1, STClsTblSysInfo.GetSysSeikyuYmdDate()).ToString("yyyyMMdd");
+            string strShinryoYmd = STClsCommonDateCalc.GetInstance().DateAdd(EnumCommon.DateInterval.Month, -1, STClsTblSysInfo.GetSysSeikyuYmdDate()).ToString().Replace("/", "").Substring(0, 8);
             //診療年月（年号）
             int intNengoShinryo = STClsTblNenSeiMst.GetNengo(strShinryoYmd);
             int intNengoSelectedShinryoIndex = this.cboShinryoYM.FindStringExact(STClsTblCodeMst.GetDispNaiyo(6, intNengoShinryo));
@@ -2646,8 +2646,10 @@ namespace KentanFutan.Window.InputData
                 // カレンダー呼出
                 if (SClsCommonUtil.CallCalendar(ref varSelectDate, varSelectDate, "生年月日選択", this.btnBirthCalendar, EnumCommon.CalendarPosition.RIGHT))
                 {
-                    string retWarekiYmd = STClsTblNenSeiMst.GetWarekiYMD(varSelectDate.ToString("yyyyMMdd"), -1);
-                    this.cboBirthYMD.SelectedValue = STClsTblNenSeiMst.GetNengo(varSelectDate.ToString("yyyyMMdd"));
+                    // The slashes are removed to get yyyyMMdd, which relies on a yyyy/MM/dd short
+                    // date pattern.
+                    string retWarekiYmd = STClsTblNenSeiMst.GetWarekiYMD(varSelectDate.ToShortDateString().Replace("/", ""), -1);
+                    this.cboBirthYMD.SelectedValue = STClsTblNenSeiMst.GetNengo(varSelectDate.ToShortDateString().Replace("/", ""));
                     this.txtBirthY.Text = commonString.ToWide(retWarekiYmd.Substring(2, 2).Replace(" ", ""));
                     this.txtBirthM.Text = commonString.ToWide(retWarekiYmd.Substring(5, 2).Replace(" ", ""));
                     this.txtBirthD.Text = commonString.ToWide(retWarekiYmd.Substring(8, 2).Replace(" ", ""));
@@ -2717,8 +2719,8 @@ namespace KentanFutan.Window.InputData
                 // カレンダー呼出
                 if (SClsCommonUtil.CallCalendar(ref varSelectDate, varSelectDate, "受診日選択", this.btnJushinDayCalendar, EnumCommon.CalendarPosition.RIGHT))
                 {
-                    string retWarekiYmd = STClsTblNenSeiMst.GetWarekiYMD(varSelectDate.ToString("yyyyMMdd"), -1);
-                    this.cboShinryoYM.SelectedValue = STClsTblNenSeiMst.GetNengo(varSelectDate.ToString("yyyyMMdd"));
+                    string retWarekiYmd = STClsTblNenSeiMst.GetWarekiYMD(varSelectDate.ToShortDateString().Replace("/", ""), -1);
+                    this.cboShinryoYM.SelectedValue = STClsTblNenSeiMst.GetNengo(varSelectDate.ToShortDateString().Replace("/", ""));
                     this.lblJushinNengo.Text = retWarekiYmd.Substring(0, 2);
                     this.txtJushinY.Text = commonString.ToWide(retWarekiYmd.Substring(2, 2).Replace(" ", ""));
                     this.txtJushinM.Text = commonString.ToWide(retWarekiYmd.Substring(5, 2).Replace(" ", ""));
@@ -2757,9 +2759,9 @@ namespace KentanFutan.Window.InputData
 
             //カレンダーで「日」を選択してない場合の初期表示用
             var varSelectDate = default(DateTime);
-            // With no usable era and year, the month calendar gets the default date, DateTime.MinValue
-            // as yyyyMM.
-            strYMD = varSelectDate.ToString("yyyyMM");
+            // With no usable era and year, the month calendar gets the default date, the first 6
+            // characters of DateTime.MinValue's short date with slashes removed.
+            strYMD = varSelectDate.ToShortDateString().Replace("/", "").Substring(0, 6);
 
             try
             {
