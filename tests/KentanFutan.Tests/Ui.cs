@@ -68,6 +68,7 @@ namespace KentanFutan.Tests
             List<string> shown = new List<string>();
             Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
             HashSet<Form> handled = new HashSet<Form>();
+            List<string> unexpected = new List<string>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -77,8 +78,8 @@ namespace KentanFutan.Tests
                     handled.Add(f);
                     string text = MessageText(f);
                     if (text != null) { shown.Add(text); }
-                    if (queue.Count == 0) { throw new InvalidOperationException("No answer for: " + (text ?? f.Name)); }
-                    Action<Form> answer = queue.Dequeue();
+                    // A dialog nobody expected is closed and reported when the action is over.
+                    Action<Form> answer = queue.Count > 0 ? queue.Dequeue() : x => { unexpected.Add(text ?? x.Name); x.Close(); };
                     f.BeginInvoke(new Action(() => answer(f)));
                 }
             };
@@ -94,6 +95,7 @@ namespace KentanFutan.Tests
             {
                 timer.Dispose();
             }
+            if (unexpected.Count > 0) { throw new InvalidOperationException("No answer for: " + string.Join(" / ", unexpected)); }
             if (queue.Count > 0) { throw new TimeoutException("Dialogs not shown: " + queue.Count + "; messages: " + string.Join(" / ", shown)); }
             return shown;
         }
