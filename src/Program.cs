@@ -2,6 +2,8 @@ namespace KentanFutan
 {
 	using System;
 	using System.Diagnostics;
+	using System.IO;
+	using System.Linq;
 	using System.Windows.Forms;
 
 	using KentanFutan.Class.Singleton;
@@ -44,7 +46,28 @@ namespace KentanFutan
 				{
 					foreach (Process p in pList)
 					{
-						if ((p.ProcessName.Equals(Process.GetCurrentProcess().ProcessName)) && (_intPid != p.Id))
+						// Mono names every other mono process after the runtime ("mono"), so there the
+						// program's name is read from its command line; a process that ended after the
+						// list was taken is skipped.
+						string _strName;
+						try
+						{
+							_strName = p.ProcessName;
+							if (_strName.StartsWith("mono") && File.Exists("/proc/" + p.Id.ToString("0") + "/cmdline"))
+							{
+								_strName = Path.GetFileNameWithoutExtension(File.ReadAllText("/proc/" + p.Id.ToString("0") + "/cmdline").Split('\0').Skip(1).FirstOrDefault(s => !s.StartsWith("-")) ?? _strName);
+							}
+						}
+						catch (InvalidOperationException)
+						{
+							continue;
+						}
+						catch (IOException)
+						{
+							continue;
+						}
+
+						if ((_strName.Equals(Process.GetCurrentProcess().ProcessName)) && (_intPid != p.Id))
 						{
 							// A second match means at least three copies including this one, which
 							// is treated as an error rather than a restart.

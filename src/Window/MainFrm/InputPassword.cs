@@ -34,6 +34,9 @@ namespace KentanFutan.Window.MainFrm
 
                 InitializeComponent();
 
+                // 基底の戻るボタンをキャンセルとする（ShowDialogの戻り値：Cancel）
+                Controls["btnBack"].Text = "キャンセル(&C)";
+
                 Name = "G01-01-01";
             }
             catch (Exception ex)
