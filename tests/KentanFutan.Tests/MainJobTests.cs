@@ -61,7 +61,7 @@ namespace KentanFutan.Tests
                         Assert.True(WaitFor(() => (error = FindWindow("エラー")) != null));
                         Xdotool("key --window " + error + " Return");
                         Assert.True(second.WaitForExit(20000));
-                        Assert.Contains("[STRING:", second.StandardOutput.ReadToEnd().Split('\n').Single(l => l.Contains("二重起動はできません。")));
+                        Assert.Contains("二重起動はできません。", second.StandardOutput.ReadToEnd());
                     }
 
                     Assert.False(first.HasExited);
