@@ -1,8 +1,8 @@
 // Stand-in for the Windows Script Host COM interop assembly IWshRuntimeLibrary, which exists only
 // on Windows. Only the shortcut members the program calls are here. Save() writes the shortcut file
 // for real, but as a small INI-like text file (not a binary Windows .lnk) holding the target path,
-// working folder, window style and description. The objects are plain managed objects, not COM
-// objects, so Marshal.ReleaseComObject refuses them.
+// working folder, window style and description, creating the folder when it is missing (a Linux
+// desktop folder may not exist yet). The objects are plain managed objects, not COM objects.
 using System.IO;
 
 namespace IWshRuntimeLibrary
@@ -86,6 +86,7 @@ namespace IWshRuntimeLibrary
 
         public void Save()
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(_pathLink.Replace('\\', Path.DirectorySeparatorChar)));
             File.WriteAllLines(_pathLink, new string[]
             {
                 "[Shortcut]",

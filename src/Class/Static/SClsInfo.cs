@@ -8,8 +8,8 @@ namespace KentanFutan.Class.Static
         /// <summary>名前空間(DBファイル名・DBテンプレートのリソース名)</summary>
         internal const string ICST_NAMESPACE = "KentanFutan";
 
-        /// <summary>バージョン</summary>
-        internal const string ICST_VERSION = "1.0.0.0";
+        /// <summary>バージョン(実行ファイルのファイルバージョン)</summary>
+        internal static readonly string ICST_VERSION = System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(SClsInfo).Assembly.Location).FileVersion;
 
         /// <summary>実行ファイル名</summary>
         internal const string ICST_EXE_NAME = "KentanFutan.exe";

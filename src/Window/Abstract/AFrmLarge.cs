@@ -203,6 +203,10 @@ namespace KentanFutan.Window.Abstract
 						}
 					}
 
+					//バージョンアップ時のパッチ処理
+					using (KentanFutan.Class.ClsVersionUpPatch versionUpPatch = new KentanFutan.Class.ClsVersionUpPatch()) { versionUpPatch.DoPatch(); }
+					Config.SetVersionBef();
+
 					//デスクトップにショートカット作成
 					string desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + "\\県単一部負担金管理システム.lnk";
 					// The target resolves against the current directory, not the executable's
@@ -216,8 +220,8 @@ namespace KentanFutan.Window.Abstract
 					shcut.WindowStyle = 1;
 					shcut.Description = "県単一部負担金管理システム";
 					shcut.Save();
-					// The shortcut COM object is released here.
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(shcut);
+					// The shortcut COM object is released here (off Windows the stand-in is not a COM object).
+					if (System.Runtime.InteropServices.Marshal.IsComObject(shcut)) System.Runtime.InteropServices.Marshal.ReleaseComObject(shcut);
 				}
 
 				//戻る／キャンセルボタンの文言指定
