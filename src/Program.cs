@@ -39,7 +39,9 @@ namespace KentanFutan
 
 				Int32 _intPid = Process.GetCurrentProcess().Id;
 				Int32 _intOtherPid = -1;
-				Process[] pList = Process.GetProcesses();
+				// Only same-named processes are listed: under Mono the name of another process that
+				// exits while the list is walked can no longer be read.
+				Process[] pList = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
 				if ((pList != null) && (pList.Length > 0))
 				{
 					foreach (Process p in pList)
@@ -60,6 +62,9 @@ namespace KentanFutan
 						}
 					}
 				}
+				// Under Mono another copy is named after the runtime, not the program: the old copy of a
+				// restart is found by its PID.
+				if ((_intOtherPid < 0) && (_stClsCmdParm.OldPid > 0) && Array.Exists(Process.GetProcesses(), x => x.Id == _stClsCmdParm.OldPid)) { _intOtherPid = _stClsCmdParm.OldPid; }
 
 				// A positive OldPid marks a restart: one other copy may still be running, but only
 				// if it has exactly that PID; a different PID is an error, and no other copy lets
@@ -83,7 +88,10 @@ namespace KentanFutan
 						{
 							// Waits up to 30000 ms for the old copy to exit; a timeout aborts
 							// startup through the outer catch.
-							bool _bolExit = Process.GetProcessById(_stClsCmdParm.OldPid).WaitForExit(30000);
+							// (Under Mono WaitForExit does not wait for a process that is not a child: HasExited is polled.)
+							Process _oldProcess = Process.GetProcessById(_stClsCmdParm.OldPid);
+							for (int _intWait = 0; (_intWait < 300) && !_oldProcess.HasExited; _intWait++) { System.Threading.Thread.Sleep(100); }
+							bool _bolExit = _oldProcess.HasExited;
 							if (_bolExit == false)
 							{
 								// 第１プロセスが30秒待ったが終了しない場合
