@@ -44,9 +44,7 @@ namespace KentanFutan
 
 				Int32 _intPid = Process.GetCurrentProcess().Id;
 				Int32 _intOtherPid = -1;
-				// Only same-named processes are listed: under Mono the name of another process that
-				// exits while the list is walked can no longer be read.
-				Process[] pList = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName);
+				Process[] pList = Process.GetProcesses();
 				if ((pList != null) && (pList.Length > 0))
 				{
 					foreach (Process p in pList)
@@ -88,8 +86,8 @@ namespace KentanFutan
 						}
 					}
 				}
-				// Under Mono another copy is named after the runtime, not the program: the old copy of a
-				// restart is found by its PID.
+
+				// The old copy of a restart is also found by its PID where its name does not match.
 				if ((_intOtherPid < 0) && (_stClsCmdParm.OldPid > 0) && Array.Exists(Process.GetProcesses(), x => x.Id == _stClsCmdParm.OldPid)) { _intOtherPid = _stClsCmdParm.OldPid; }
 
 				// A positive OldPid marks a restart: one other copy may still be running, but only
