@@ -101,7 +101,8 @@ CREATE TABLE TBL_NENSEI_MST (
 
 -- Seed rows
 
-INSERT INTO TBL_SYS_INFO (Version, SeikyuYM, Nengo) VALUES ('1.0.0.0', '202504', 5);
+-- KenCd: the prefecture this installation serves (nothing in the program writes it).
+INSERT INTO TBL_SYS_INFO (Version, SeikyuYM, KenCd, Nengo) VALUES ('1.0.0.0', '202504', '13', 5);
 
 -- Initial password "0000", stored as SClsCommonUtil.PasswordEncode2 stores it (SHA-256, upper-case hex).
 -- NowPassword = IniPassword, so the first start asks for a change.
@@ -142,10 +143,10 @@ INSERT INTO TBL_SKCS_MST (SkcsCd, SkcsName, SkcsLargeName) VALUES
   ('011', 'Ａ市', 'Ａ市'),
   ('012', 'Ｂ町', 'Ｂ町');
 
--- One plain cap row (Yobi1/Yobi2 empty) per municipality, 事業コード, 入外区分 and 算定用年齢;
+-- One plain cap row (Yobi1/Yobi2 empty) per municipality of the seeded prefecture, 事業コード, 入外区分 and 算定用年齢;
 -- school-age children (算定用年齢 12, 15, 18) have twice the cap of the others.
-INSERT INTO TBL_FTNGK_MST (SkcsCd, JigyoCd, NyugaiKbCd, NenreiSanCd, StartDt, EndDt, GenbutuFlg, MadoMaxFtngk)
-SELECT s.column1, j.column1, n.column1, a.column1, '20160801', '99991231', 1,
+INSERT INTO TBL_FTNGK_MST (KenCd, SkcsCd, JigyoCd, NyugaiKbCd, NenreiSanCd, StartDt, EndDt, GenbutuFlg, MadoMaxFtngk)
+SELECT '13', s.column1, j.column1, n.column1, a.column1, '20160801', '99991231', 1,
        CASE WHEN a.column1 IN (12, 15, 18) THEN n.column2 * 2 ELSE n.column2 END
 FROM (VALUES ('011'), ('012')) AS s,
      (VALUES ('10'), ('20'), ('31'), ('32'), ('33'), ('41'), ('42'), ('43'), ('60'), ('65'),

@@ -14,16 +14,23 @@ namespace KentanFutan.Tests
         {
             MainFrm main = Ui.StartLoggedIn();
             Form form = OpenInfoSet(main);
-            FillInfoSet(form, "２７", 3, "１２３４５６９", "", "テスト歯科");
+            FillInfoSet(form, "１３", 3, "１２３４５６５", "", "テスト歯科");
 
             var shown = Ui.Run(() => Ui.Click(form, "btnRegist"), Ui.Ok);
 
             Assert.Equal(new[] { "保険医療機関等情報の設定が完了しました。" }, shown);
             Assert.Null(Ui.Screen("G02-07"));
             Assert.True(main.Visible);
-            Assert.Equal("２７３１２３４５６９", Ui.Get<TextBox>(main, "txtIryoKikanCd").Text);
+            Assert.Equal("１３３１２３４５６５", Ui.Get<TextBox>(main, "txtIryoKikanCd").Text);
             Assert.Equal("3", STClsTblSysInfo.GetTensuhyoCd().ToString());
             Assert.Equal("テスト歯科", STClsTblSysInfo.GetIryokikanName());
+
+            // Opened again, the screen shows the template's 県コード, so a changed name registers as it is.
+            form = OpenInfoSet(main);
+            Assert.Equal("１３", Ui.Get<TextBox>(form, "txtKenCd").Text);
+            Ui.Get<TextBox>(form, "txtIryoKikanName").Text = "テスト歯科医院";
+            Assert.Equal(new[] { "保険医療機関等情報の設定が完了しました。" }, Ui.Run(() => Ui.Click(form, "btnRegist"), Ui.Ok));
+            Assert.Equal("テスト歯科医院", STClsTblSysInfo.GetIryokikanName());
         }
 
         [Fact]
