@@ -146,7 +146,7 @@ INSERT INTO TBL_SKCS_MST (SkcsCd, SkcsName, SkcsLargeName) VALUES
 -- One plain cap row (Yobi1/Yobi2 empty) per municipality of the seeded prefecture, 事業コード, 入外区分 and 算定用年齢;
 -- school-age children (算定用年齢 12, 15, 18) have twice the cap of the others.
 INSERT INTO TBL_FTNGK_MST (KenCd, SkcsCd, JigyoCd, NyugaiKbCd, NenreiSanCd, StartDt, EndDt, GenbutuFlg, MadoMaxFtngk)
-SELECT '13', s.column1, j.column1, n.column1, a.column1, '20160801', '99991231', 1,
+SELECT (SELECT KenCd FROM TBL_SYS_INFO), s.column1, j.column1, n.column1, a.column1, '20160801', '99991231', 1,
        CASE WHEN a.column1 IN (12, 15, 18) THEN n.column2 * 2 ELSE n.column2 END
 FROM (VALUES ('011'), ('012')) AS s,
      (VALUES ('10'), ('20'), ('31'), ('32'), ('33'), ('41'), ('42'), ('43'), ('60'), ('65'),
