@@ -365,8 +365,9 @@ namespace KentanFutan.Class.Abstract
                 var pi = GetType().GetProperty(paramColumn, SClsCommonInfo.GCST_BINDING_FLAGS_PROPERTY);
                 var o = pi.GetValue(this, null);
                 // A null stored value is returned as null without conversion; otherwise the value
-                // is passed through Convert.ChangeType to the declared property type.
-                return SClsCommonUtil.IsNullValue(o) ? null : Convert.ChangeType(o, pi.PropertyType);
+                // is passed through Convert.ChangeType to the declared property type, or to its
+                // underlying type when the property is nullable.
+                return SClsCommonUtil.IsNullValue(o) ? null : Convert.ChangeType(o, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType);
             }
             catch (Exception err)
             {
@@ -445,7 +446,7 @@ namespace KentanFutan.Class.Abstract
                 {
                     // Convert.ChangeType throws for values that cannot convert, such as text into
                     // an int property; the failure surfaces through the catch below.
-                    pi.SetValue(this, Convert.ChangeType(paramValue, pi.PropertyType), null);
+                    pi.SetValue(this, Convert.ChangeType(paramValue, Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType), null);
                 }
             }
             catch (Exception err)
