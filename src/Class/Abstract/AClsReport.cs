@@ -30,8 +30,8 @@ namespace KentanFutan.Class.Abstract
         private PrintPreviewDialog _ctrlPreview = null;
         private PrintDocument _objDocument = null;
         /// <summary>
-        /// Set only when the preview window loads; EventPrintEnd writes to it, so the preview must
-        /// have been shown before printing ends.
+        /// Set only when the preview window loads; EventPrintEnd writes to it only once it has
+        /// been set.
         /// </summary>
         private System.Windows.Forms.ToolStripLabel _slblMaxPage = null;
 
@@ -421,8 +421,11 @@ namespace KentanFutan.Class.Abstract
             try
             {
                 // 印刷したページを固有プロパティに記録
-                this._slblMaxPage.Text = string.Format("全 {0} ページ",
-                    this.PageCnt.ToString("#,##0"));
+                if (this._slblMaxPage != null)
+                {
+                    this._slblMaxPage.Text = string.Format("全 {0} ページ",
+                        this.PageCnt.ToString("#,##0"));
+                }
 
                 // 終了処理系
                 this._ctrlPreview.PrintPreviewControl.StartPage = 0; // プレビューページ番号は初期化
@@ -481,8 +484,7 @@ namespace KentanFutan.Class.Abstract
                 else
                 {
                     // Direct printing uses the document's current printer settings with no dialog;
-                    // EventPrintEnd then touches the label and preview, which are set only after
-                    // the preview has loaded once.
+                    // EventPrintEnd then updates the label only if the preview has loaded once.
                     this._objDocument.Print();
                 }
                 if (paramOwner != null)
