@@ -54,11 +54,11 @@ namespace KentanFutan.Class.Csv {
                     foreach (string wCol in wListCol) {
                         object wObj = _renmeiboRs.Value(wCol);
                         // Each value is wrapped in double quotes, and null or empty becomes "".
-                        // Quotes inside a value are written as they are.
+                        // Quotes inside a value are doubled.
                         wListData.Add(SClsCommonUtil.IsNullValue(wObj) ? "\"\""
                             : string.Format("{0}{1}{0}",
                             new string[] {
-                                SClsCommonInfo.GCST_CHAR_DOUBLEQUOTATION, wObj.ToString()
+                                SClsCommonInfo.GCST_CHAR_DOUBLEQUOTATION, wObj.ToString().Replace("\"", "\"\"")
                             }
                         ));
                     }
