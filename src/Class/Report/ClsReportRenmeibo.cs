@@ -810,12 +810,12 @@ namespace KentanFutan.Class.Report
                             lstText.Add(string.Join(",", aryStrTmp));
 
                             // Buffered pages are written out every 500 lines to keep the list
-                            // small. Lines are joined by NewLine with no trailing separator, so a
-                            // later Write continues straight on the last line of the previous one.
+                            // small. Each flushed block ends with NewLine, so a later Write starts
+                            // on a new line.
                             if (lstText != null && lstText.Count >= 500)
                             {
                                 // ファイル出力。
-                                sw.Write(string.Join(Environment.NewLine, lstText.ToArray()));
+                                sw.Write(string.Join(Environment.NewLine, lstText.ToArray()) + Environment.NewLine);
                                 lstText.Clear();
                             }
 
@@ -1327,10 +1327,10 @@ namespace KentanFutan.Class.Report
                 else if (Regex.IsMatch(paramDate, @"^\d{6}$"))
                 {
                     strWarekiFormat = "YYYYMM";
-                    // A YYYYMM value is completed with today's day, and a YYYY value with today's
-                    // month and day, only so that it can be parsed as a date. Only the requested
-                    // parts are returned.
-                    paramDate = paramDate + DateTime.Now.ToString("dd");
+                    // A YYYYMM value is completed with today's day, capped at the month's last day,
+                    // and a YYYY value with today's month and day, only so that it can be parsed as
+                    // a date. Only the requested parts are returned.
+                    paramDate = paramDate + Math.Min(DateTime.Now.Day, DateTime.DaysInMonth(int.Parse(paramDate.Substring(0, 4)), int.Parse(paramDate.Substring(4, 2)))).ToString("00");
                 }
                 else if (Regex.IsMatch(paramDate, @"^\d{4}$"))
                 {
