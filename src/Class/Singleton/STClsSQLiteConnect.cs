@@ -867,6 +867,8 @@ namespace KentanFutan.Class.Singleton
     /// </summary>
     internal string DoBackup(string paramOutputDir)
     {
+      bool booClosed = false;
+
       try
       {
         DateTime dtmTemp = DateTime.Now;
@@ -924,6 +926,7 @@ namespace KentanFutan.Class.Singleton
 
       // 切断
       this.Close();
+      booClosed = true;
 
       // DBを作業用フォルダにコピー
       string strCopy = string.Concat(this._strDirWork, this.DBName);
@@ -978,6 +981,12 @@ namespace KentanFutan.Class.Singleton
         strErr += new String('-', 50) + Environment.NewLine;
         strErr += ex.Message;
         throw new Exception(strErr, ex);
+      }
+      finally
+      {
+        // 切断後にエラーが発生した場合は再接続
+        if (booClosed && this.Closed)
+        { this.Open(); }
       }
     }
 
@@ -1382,7 +1391,7 @@ namespace KentanFutan.Class.Singleton
               else if (SClsCommonUtil.IsNullValue(objValue))
               { objProp.SetValue(obj, null, null); }
               else
-              { objProp.SetValue(obj, Convert.ChangeType(objValue, objProp.PropertyType), null); }
+              { objProp.SetValue(obj, Convert.ChangeType(objValue, Nullable.GetUnderlyingType(objProp.PropertyType) ?? objProp.PropertyType), null); }
               booMatch = true;
             }
           }
@@ -1508,6 +1517,7 @@ namespace KentanFutan.Class.Singleton
       // 宣言部
       SQLiteCommand objCmd = null;
       int intReturn = -1;
+      bool booOwnTransaction = false;
 
       try
       {
@@ -1529,8 +1539,11 @@ namespace KentanFutan.Class.Singleton
         }
 
         // トランザクション
-        if (paramInsideTransaction)
-        { this.StartTransaction(); }
+        if (paramInsideTransaction && !this.TransactionStarted)
+        {
+          this.StartTransaction();
+          booOwnTransaction = true;
+        }
 
         // SQL
         this._clsLog.Output(@"[SQL Execute:{0}]{1}", new string[] { strMethod, paramSql.Trim() }, this._booDebug);
@@ -1570,7 +1583,7 @@ namespace KentanFutan.Class.Singleton
         // 内部的にトランザクションを開始した場合
         // SQLが正しく処理された場合はCommit
         // エラーが発生した場合はRollback
-        if (paramInsideTransaction && this.Opend && this.TransactionStarted)
+        if (booOwnTransaction && this.Opend && this.TransactionStarted)
         {
           if (intReturn < 0)
           {
