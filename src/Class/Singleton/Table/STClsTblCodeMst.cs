@@ -264,6 +264,7 @@ namespace KentanFutan.Class.Singleton.Table
             comboBox.DisplayMember = STClsTblCodeMstEntity.COL_DISP_NAIYO;
             comboBox.DataSource = selDt;
             comboBox.SelectedIndex = -1;
+            comboBox.EndUpdate();
         }
 
         /// <summary>
