@@ -259,6 +259,9 @@ namespace KentanFutan.Class.Singleton.Table
         /// <returns></returns>
         internal static string GetSeirekiYMD(Int32 nengo, String warekiYMD, Boolean addSlash = false)
         {
+            //静的クラスのインスタンス生成チェック
+            CheckInstance();
+
             StringBuilder sb = new StringBuilder();
             if (!String.IsNullOrEmpty(warekiYMD) && warekiYMD.Length > 5)
             {
@@ -297,6 +300,9 @@ namespace KentanFutan.Class.Singleton.Table
         /// <returns></returns>
         internal static string GetSeirekiYM(Int32 nengo, String warekiYM, Boolean addSlash = false)
         {
+            //静的クラスのインスタンス生成チェック
+            CheckInstance();
+
             StringBuilder sb = new StringBuilder();
             if (!String.IsNullOrEmpty(warekiYM) && warekiYM.Length > 3)
             {
