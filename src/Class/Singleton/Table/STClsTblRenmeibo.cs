@@ -232,7 +232,7 @@ namespace KentanFutan.Class.Singleton.Table
                     if (!string.IsNullOrEmpty(jyukyushashoNo))
                     {
                         strSql.Append(string.Format(
-                            STClsTblRenmeiboSql.WHERE_JYUKYU_NO, jyukyushashoNo));
+                            STClsTblRenmeiboSql.WHERE_JYUKYU_NO, EscapeSql(jyukyushashoNo)));
                     }
 
                     //年月指定
@@ -243,7 +243,7 @@ namespace KentanFutan.Class.Singleton.Table
                             strSql.Append(" AND ");
                         }
                         strSql.Append(string.Format(
-                            STClsTblRenmeiboSql.WHERE_JYOKEN_YM, searchColumn, dateYm));
+                            STClsTblRenmeiboSql.WHERE_JYOKEN_YM, searchColumn, EscapeSql(dateYm)));
                     }
 
                     if (sysSeikyuYmOnly)
@@ -313,7 +313,7 @@ namespace KentanFutan.Class.Singleton.Table
 
                     //受給者証番号
                     strSql.Append(string.Format(
-                        STClsTblRenmeiboSql.WHERE_JYUKYU_NO, jyukyushashoNo));
+                        STClsTblRenmeiboSql.WHERE_JYUKYU_NO, EscapeSql(jyukyushashoNo)));
 
                     //受診日DESC
                     strSql.Append(STClsTblRenmeiboSql.ORDER_BY_JYUSINBI_DESC);
@@ -435,18 +435,18 @@ namespace KentanFutan.Class.Singleton.Table
                 strSql.Append(STClsTblRenmeiboSql.SELECT_JYOKEN_MADOFTNGK);
                 strSql.Append(" WHERE ");
                 strSql.Append(string.Format(
-                    STClsTblRenmeiboSql.WHERE_JYUKYU_NO, jyukyushashoNo));
+                    STClsTblRenmeiboSql.WHERE_JYUKYU_NO, EscapeSql(jyukyushashoNo)));
                 strSql.Append(" AND ");
 
                 strSql.Append(string.Format(
-                    STClsTblRenmeiboSql.WHERE_HOKENSHA, hokenshaNo));
+                    STClsTblRenmeiboSql.WHERE_HOKENSHA, EscapeSql(hokenshaNo)));
 
                 if (!string.IsNullOrEmpty(hiHokenshashoKigo))
                 {
                     strSql.Append(" AND ");
 
                     strSql.Append(string.Format(
-                        STClsTblRenmeiboSql.WHERE_HIHOKENSHA_KIGO, hiHokenshashoKigo));
+                        STClsTblRenmeiboSql.WHERE_HIHOKENSHA_KIGO, EscapeSql(hiHokenshashoKigo)));
                 }
 
                 if (!string.IsNullOrEmpty(hiHokenshashoNo))
@@ -454,7 +454,7 @@ namespace KentanFutan.Class.Singleton.Table
                     strSql.Append(" AND ");
 
                     strSql.Append(string.Format(
-                        STClsTblRenmeiboSql.WHERE_HIHOKENSHA_NO, hiHokenshashoNo));
+                        STClsTblRenmeiboSql.WHERE_HIHOKENSHA_NO, EscapeSql(hiHokenshashoNo)));
                 }
 
                 strSql.Append(" AND ");
@@ -463,11 +463,11 @@ namespace KentanFutan.Class.Singleton.Table
 
                 strSql.Append(" AND ");
                 strSql.Append(string.Format(
-                    STClsTblRenmeiboSql.WHERE_SHINRYO_YM, shinryoYM));
+                    STClsTblRenmeiboSql.WHERE_SHINRYO_YM, EscapeSql(shinryoYM)));
 
                 strSql.Append(" AND ");
                 strSql.Append(string.Format(
-                    STClsTblRenmeiboSql.WHERE_SHOHO, Shoho));
+                    STClsTblRenmeiboSql.WHERE_SHOHO, EscapeSql(Shoho)));
 
                 //除外SEQ
                 if (!SClsUtil.IsNullValue(outSeq))
@@ -526,13 +526,13 @@ namespace KentanFutan.Class.Singleton.Table
                 try
                 {
                     var strSql = string.Format(STClsTblRenmeiboSql.INSERT_ONE,
-                        paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHASHO_NO],
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHASHO_NO]),
                         paramDr[STClsTblRenmeiboEntity.COL_JUSHIN_YMD],
-                        paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO],
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO]),
                         paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO_DIGIT],
-                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO] == null ? "(null)" : paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO],
-                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO] == null ? "(null)" : paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO],
-                        paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHA_NAME],
+                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO] == null ? "(null)" : EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO]),
+                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO] == null ? "(null)" : EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO]),
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHA_NAME]),
                         paramDr[STClsTblRenmeiboEntity.COL_SEIBT_CD],
                         paramDr[STClsTblRenmeiboEntity.COL_BIRTH_YMD],
                         paramDr[STClsTblRenmeiboEntity.COL_BIRTH_NENGO_CD],
@@ -586,13 +586,13 @@ namespace KentanFutan.Class.Singleton.Table
                 {
                     var strSql = string.Format(STClsTblRenmeiboSql.FUKUGEN_ONE,
                         paramDr[STClsTblRenmeiboEntity.COL_SEQ],
-                        paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHASHO_NO],
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHASHO_NO]),
                         paramDr[STClsTblRenmeiboEntity.COL_JUSHIN_YMD],
-                        paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO],
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO]),
                         paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO_DIGIT],
-                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO] == null ? "(null)" : paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO],
-                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO] == null ? "(null)" : paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO],
-                        paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHA_NAME],
+                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO] == null ? "(null)" : EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO]),
+                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO] == null ? "(null)" : EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO]),
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHA_NAME]),
                         paramDr[STClsTblRenmeiboEntity.COL_SEIBT_CD],
                         paramDr[STClsTblRenmeiboEntity.COL_BIRTH_YMD],
                         paramDr[STClsTblRenmeiboEntity.COL_BIRTH_NENGO_CD],
@@ -693,11 +693,11 @@ namespace KentanFutan.Class.Singleton.Table
                 {
                     var strSql = string.Format(STClsTblRenmeiboSql.UPDATE_ONE,
                         paramDr[STClsTblRenmeiboEntity.COL_JUSHIN_YMD],
-                        paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO],
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO]),
                         paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO_DIGIT],
-                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO] == null ? "(null)" : paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO],
-                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO] == null ? "(null)" : paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO],
-                        paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHA_NAME],
+                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO] == null ? "(null)" : EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO]),
+                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO] == null ? "(null)" : EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO]),
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHA_NAME]),
                         paramDr[STClsTblRenmeiboEntity.COL_SEIBT_CD],
                         paramDr[STClsTblRenmeiboEntity.COL_SEQ]);
 
@@ -737,13 +737,13 @@ namespace KentanFutan.Class.Singleton.Table
                 try
                 {
                     var strSql = string.Format(STClsTblRenmeiboSql.UPDATE_ONE_DETAIL,
-                        paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHASHO_NO],
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHASHO_NO]),
                         paramDr[STClsTblRenmeiboEntity.COL_JUSHIN_YMD],
-                        paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO],
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO]),
                         paramDr[STClsTblRenmeiboEntity.COL_HOKENSHA_NO_DIGIT],
-                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO] == null ? "(null)" : paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO],
-                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO] == null ? "(null)" : paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO],
-                        paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHA_NAME],
+                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO] == null ? "(null)" : EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_KIGO]),
+                        paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO] == null ? "(null)" : EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_HI_HOKENSHASHO_NO]),
+                        EscapeSql(paramDr[STClsTblRenmeiboEntity.COL_JYUKYUSHA_NAME]),
                         paramDr[STClsTblRenmeiboEntity.COL_SEIBT_CD],
                         paramDr[STClsTblRenmeiboEntity.COL_BIRTH_YMD],
                         paramDr[STClsTblRenmeiboEntity.COL_BIRTH_NENGO_CD],
@@ -865,6 +865,16 @@ namespace KentanFutan.Class.Singleton.Table
             {
                 _clsInstance = new STClsTblRenmeibo();
             }
+        }
+
+        /// <summary>
+        /// SQL文字列リテラル用に単一引用符を二重化します
+        /// </summary>
+        /// <param name="value">値</param>
+        private static object EscapeSql(object value)
+        {
+            var str = value as string;
+            return str == null ? value : str.Replace("'", "''");
         }
 
         /// <summary>
