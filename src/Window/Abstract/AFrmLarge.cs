@@ -118,6 +118,7 @@ namespace KentanFutan.Window.Abstract
 
 					//連名簿バックアップファイルがあれば復元
 					StreamReader reader2 = null;
+					bool keepBackup = false;
 					try {
 						try {
 							// A restore happens only when field 10 holds a path and that file
@@ -164,6 +165,7 @@ namespace KentanFutan.Window.Abstract
 								// From here on, a failure partway through leaves the roster
 								// holding only the rows restored so far. The exception is
 								// rethrown, not reported as an invalid file.
+								keepBackup = true;
 								STClsTblRenmeibo.GetInstance().Delete(fromYmd, toYmd);
 								if ((restoreTable != null) && 0 < restoreTable.Rows.Count) {
 									try {
@@ -196,9 +198,9 @@ namespace KentanFutan.Window.Abstract
 							reader2.Close();
 							reader2.Dispose();
 						}
-						// The backup file is deleted whether or not the restore succeeded, so it
-						// is never read twice.
-						if ((!SClsCommonUtil.IsNullValue(dateArray1[10])) && SClsCommonFile.IsFile(dateArray1[10].ToString())) {
+						// The backup file is deleted unless the roster was cleared and the restore
+						// then failed, in which case it is kept so the data is not lost.
+						if (!keepBackup && (!SClsCommonUtil.IsNullValue(dateArray1[10])) && SClsCommonFile.IsFile(dateArray1[10].ToString())) {
 							SClsCommonFile.FileDelete(dateArray1[10].ToString(), true);
 						}
 					}
