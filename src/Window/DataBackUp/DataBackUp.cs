@@ -469,6 +469,12 @@ namespace KentanFutan.Window.DataBackUp
                     {
                         // CSV出力
                         string[] file = this.DoBackupCsv(rc, startYM, endYM);
+                        if (file == null)
+                        {
+                            // レコードセット解放
+                            rc.Dispose();
+                            return;
+                        }
                         // エンコード
                         SClsCommonFile.FileEncode(file[1], SClsInfo.ICST_ENCRYPT_PASSWORD);
                         // システム日時の更新
@@ -578,6 +584,8 @@ namespace KentanFutan.Window.DataBackUp
                 //CSV出力実行
                 if (!clsCsvBackup.DoExecute(this))
                 {
+                    //入力パネルを復帰
+                    panel2.Enabled = true;
                     return null;
                 }
                 //入力パネルを復帰
