@@ -40,7 +40,7 @@ namespace KentanFutan.Window
             base.ImeMode = ImeMode.Disable;
 
             //入力可能文字
-            this.SetAllowKeyChars(new char[] { '\b' });
+            this.SetAllowKeyChars(new char[] { '\b', '\x03', '\x16', '\x18' });
         } 
         #endregion
 
@@ -91,7 +91,7 @@ namespace KentanFutan.Window
             base.OnKeyPress(e);
             
             // Only '0'-'9' and the characters in _allowKeyChars pass. The constructor sets that to
-            // backspace only.
+            // backspace and the copy, cut and paste control characters.
             if(e.KeyChar < '0' || e.KeyChar > '9')
             {
                 //数字でなくて
