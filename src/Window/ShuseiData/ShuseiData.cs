@@ -820,9 +820,12 @@ namespace KentanFutan.Window.ShuseiData
             //保険者番号桁数チェック
             if (!SClsUtil.IsNullValue(grid[5, checkRow].Value))
             {
-                // Column 4 is read here without a null check, so every row that reaches this point
-                // must have a digit count once the insurer number is filled.
-                Int32 keta = Int32.Parse(grid[4, checkRow].Value.ToString());
+                // When column 4 is empty, keta is 0 and the length check below reports the row.
+                Int32 keta = 0;
+                if (!SClsUtil.IsNullValue(grid[4, checkRow].Value))
+                {
+                    keta = Int32.Parse(grid[4, checkRow].Value.ToString());
+                }
                 String hokenshaNo = grid[5, checkRow].Value.ToString().PadLeft(8, '0');
                 hokenshaNo = hokenshaNo.Substring(8 - keta, keta);
                 // Only 4, 6 or 8 digits are accepted. For 6 and 8 digits, a check-digit test runs
