@@ -324,7 +324,20 @@ namespace KentanFutan.Window.SystemUpdate
 
                 // ② バージョンアップフォルダから、上書きコピー
                 String versionUppedExeAbsolutelyFullPath = Path.GetFullPath(txtDrive.Text);
-                File.Copy(versionUppedExeAbsolutelyFullPath, nowProgramExeAbsolutelyFullPath, true);
+                try
+                {
+                    File.Copy(versionUppedExeAbsolutelyFullPath, nowProgramExeAbsolutelyFullPath, true);
+                }
+                catch
+                {
+                    // コピー失敗時は退避したプログラムを元に戻す
+                    if (File.Exists(nowProgramExeAbsolutelyFullPath))
+                    {
+                        File.Delete(nowProgramExeAbsolutelyFullPath);
+                    }
+                    File.Move(rutuSaveFolderExeAbsolutelyFullPath, nowProgramExeAbsolutelyFullPath);
+                    throw;
+                }
 
                 // SYSDT保存
                 String sSeikyuYm = STClsTblSysInfo.GetSeikyuYm();                     // 最終査定年月
