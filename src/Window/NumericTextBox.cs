@@ -51,8 +51,8 @@ namespace KentanFutan.Window
         {
             base.OnKeyPress(e);
 
-            //０～９、バックスペースの文字以外は、入力をキャンセルする
-            if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != '\b')
+            //０～９、バックスペース、コピー・切り取り・貼り付けの文字以外は、入力をキャンセルする
+            if ((e.KeyChar < '0' || e.KeyChar > '9') && Array.IndexOf(new char[] { '\b', '\x03', '\x16', '\x18' }, e.KeyChar) < 0)
             {
                 e.Handled = true;
             }
