@@ -448,10 +448,11 @@ namespace KentanFutan.Class.Abstract
                 PropertyInfo propertyInfo = GetType().GetProperty(paramColumn, SClsCommonInfo.GCST_BINDING_FLAGS_PROPERTY);
                 object value = propertyInfo.GetValue(this, null);
                 // A value that SClsCommonUtil.IsNullValue treats as null comes back as null;
-                // anything else is converted to the declared property type.
+                // anything else is converted to the declared property type, or to its underlying
+                // type when the property is nullable.
                 if (!SClsCommonUtil.IsNullValue(value))
                 {
-                    return Convert.ChangeType(value, propertyInfo.PropertyType);
+                    return Convert.ChangeType(value, Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType);
                 }
                 else
                 {
@@ -532,7 +533,7 @@ namespace KentanFutan.Class.Abstract
                     {
                         // Convert.ChangeType needs a convertible value. A failed conversion throws
                         // and is wrapped below.
-                        propertyInfo.SetValue(this, Convert.ChangeType(paramValue, propertyInfo.PropertyType), null);
+                        propertyInfo.SetValue(this, Convert.ChangeType(paramValue, Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType), null);
                     }
                 }
             }
