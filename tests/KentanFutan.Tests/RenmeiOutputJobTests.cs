@@ -55,6 +55,22 @@ namespace KentanFutan.Tests
         }
 
         [Fact]
+        public void RosterListKeepsThePagesPastTheFiveHundredth()
+        {
+            MainFrm main = Ui.StartLoggedIn();
+            for (int i = 0; i < 2505; i++)
+            {
+                AddRoster("1110" + i.ToString("0000000"), 1000, 500);
+            }
+            Ui.Click(main, "btnRenmeiOutput");
+            List<Dictionary<string, string>> pages = null;
+            Ui.Run(() => Ui.Click(Ui.Screen("G02-04"), "btnListOut"), f => { pages = DrawnPages(f); f.Close(); });
+
+            Assert.Equal(501, pages.Count);
+            Assert.Equal("11100002500", pages[500]["受給者証番号①"]);
+        }
+
+        [Fact]
         public void SummarySheetPrintsOnePageOfTotalsAndRefusesAnEmptyMonth()
         {
             Form form = OpenScreenWithRoster();
