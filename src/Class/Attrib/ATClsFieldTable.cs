@@ -35,7 +35,7 @@ namespace KentanFutan.Class.Attrib {
                 };
                 foreach (SQLiteColumnType wType in wCst) {
                     // Compared as boxed objects, so the match is on the enum value itself.
-                    if (((object)paramType).Equals(wType)) {
+                    if (paramType.Equals(wType)) {
                         throw new ExCommonSystem("指定不可の型です。[{0}]", Enum.GetName(typeof(SQLiteColumnType), paramType));
                     }
                 }

@@ -31,7 +31,7 @@ namespace KentanFutan.Class.Attrib {
                     SQLiteColumnType.BLOB, SQLiteColumnType.NULL, SQLiteColumnType.AUTOINCREMENT
                 };
                 foreach (SQLiteColumnType wType in wCst) {
-                    if (((object)paramType).Equals(wType)) {
+                    if (paramType.Equals(wType)) {
                         throw new ExCommonSystem("指定不可の型です。[{0}]", Enum.GetName(typeof(SQLiteColumnType), paramType));
                     }
                 }

@@ -53,7 +53,7 @@ namespace KentanFutan.Class.Singleton.Table
         {
             try
             {
-                if ((object)_renmeiboRs == null)
+                if (_renmeiboRs == null)
                 {
                     _renmeiboRs = this.Conn.SQLSelect(
                         STClsTblRenmeiboSql.SELECT_ONE_RANDOM, null);
