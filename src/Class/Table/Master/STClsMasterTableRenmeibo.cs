@@ -310,13 +310,13 @@ namespace KentanFutan.Class.Table.Master {
 		/// code and treatment month; the optional card symbol and number narrow the match only when
 		/// given. Returns 0 when nothing matches.
 		/// </summary>
-		internal decimal jJyokenSearchMadoFtngk(string paramJyukyushashoNo, string paramHokenshaNo,
+		internal decimal JyokenSearchMadoFtngk(string paramJyukyushashoNo, string paramHokenshaNo,
 											    string paramHiHokenshashoKigo, string paramHiHokenshashoNo,
 											    int paramNyugaiKb, string paramShinryoYM) {
 
 		    List<string>					jyoken;
 			List<ClsEntityTableRenmeibo>	src;
-			decimal							rereturn;
+			decimal							sumMadoFtnGk;
 			string							errInfo;
 
 			try {
@@ -346,12 +346,12 @@ namespace KentanFutan.Class.Table.Master {
 					return 0;
 				}
 				
-				rereturn	= 0;
+				sumMadoFtnGk	= 0;
 				foreach (ClsEntityTableRenmeibo row in src) {
-					rereturn	+= row.MadoFtnGk;
+					sumMadoFtnGk	+= row.MadoFtnGk;
 				}
 				
-				return rereturn;
+				return sumMadoFtnGk;
 				
 			} catch (Exception ex) {
 				errInfo	= "発生場所：" + System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name + "." + System.Reflection.MethodBase.GetCurrentMethod().Name + Environment.NewLine;
