@@ -374,7 +374,7 @@ namespace KentanFutan.Window.SystemUpdate
                 if (cCommonRecordset.Table != null && 0 < cCommonRecordset.Table.Rows.Count)
                 {
                     _clsLog.Output("システム更新：連名簿バックアップ出力処理開始", false);
-                    ClsCsvBackup cCsvForm10Search = null;
+                    ClsCsvBackup cCsvBackup = null;
                     try
                     {
                         // 出力フォルダ取得
@@ -393,11 +393,11 @@ namespace KentanFutan.Window.SystemUpdate
                         sbFilePath.Append("1");          // メジャーバージョン
                         sbFilePath.Append("2");          // マイナーバージョン
 
-                        cCsvForm10Search = new ClsCsvBackup(sbFilePath.ToString(), null, cCommonRecordset);
+                        cCsvBackup = new ClsCsvBackup(sbFilePath.ToString(), null, cCommonRecordset);
                         _clsLog.Output("システム更新：連名簿バックアップ出力処理終了", false);
 
-                        cCsvForm10Search = new ClsCsvBackup(sbFilePath.ToString(), null, cCommonRecordset);
-                        cCsvForm10Search.DoExecute(this);
+                        cCsvBackup = new ClsCsvBackup(sbFilePath.ToString(), null, cCommonRecordset);
+                        cCsvBackup.DoExecute(this);
 
                         HozonIfPassOut[1] = sbFilePath.ToString() + ".bk";
                         File.Move(sbFilePath.ToString() + ".csv", HozonIfPassOut[1]);
@@ -416,10 +416,10 @@ namespace KentanFutan.Window.SystemUpdate
                     }
                     finally
                     {
-                        if (cCsvForm10Search != null)
+                        if (cCsvBackup != null)
                         {
-                            cCsvForm10Search.Dispose();
-                            cCsvForm10Search = null; ;
+                            cCsvBackup.Dispose();
+                            cCsvBackup = null; ;
                         }
                     }
                 }
